@@ -4,6 +4,8 @@ using Microsoft.Extensions.FileProviders;
 using Volo.Abp.AspNetCore.Mvc;
 using Volo.Abp.Localization;
 using Volo.Abp.Modularity;
+using Volo.Abp.VirtualFileSystem;
+using Zalvotia.Ics.StaffManagement.Localization;
 
 namespace Zalvotia.Ics.StaffManagement;
 
@@ -22,6 +24,11 @@ public class StaffManagementHttpApiModule : AbpModule
 
     public override void ConfigureServices(ServiceConfigurationContext context)
     {
+        Configure<AbpVirtualFileSystemOptions>(options =>
+        {
+            options.FileSets.AddEmbedded<StaffManagementHttpApiModule>();
+        });
+
         Configure<AbpLocalizationOptions>(options =>
         {
             options.Resources

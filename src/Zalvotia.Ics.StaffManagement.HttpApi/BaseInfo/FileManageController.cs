@@ -18,7 +18,6 @@ using System.Threading.Tasks;
 using Volo.Abp;
 using Volo.Abp.Auditing;
 using Volo.Abp.BlobStoring;
-using Volo.Abp.Content;
 using Volo.Abp.VirtualFileSystem;
 
 namespace Zalvotia.Ics.StaffManagement.BaseInfo

@@ -1,0 +1,6 @@
+using Volo.Abp.Modularity;
+
+namespace Zalvotia.Ics.StaffManagement;
+
+[DependsOn(typeof(StaffManagementDomainSharedModule))]
+public class StaffManagementApplicationContractsModule : AbpModule;

@@ -1,0 +1,3 @@
+namespace Zalvotia.Ics.StaffManagement.Localization;
+
+public class StaffManagementResource;

@@ -1,0 +1,8 @@
+using Volo.Abp.Domain.Entities;
+
+namespace Zalvotia.Ics.StaffManagement.BaseInfo;
+
+public class WorkArea : AggregateRoot<Guid>
+{
+    public string Name { get; set; } = "";
+}
