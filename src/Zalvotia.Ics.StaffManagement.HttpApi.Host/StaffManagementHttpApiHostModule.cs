@@ -1,4 +1,6 @@
 using Microsoft.AspNetCore.Authentication.JwtBearer;
+using Microsoft.AspNetCore.Http.Features;
+using Microsoft.AspNetCore.Server.Kestrel.Core;
 using Volo.Abp.AspNetCore.Mvc;
 using Volo.Abp.BlobStoring;
 using Volo.Abp.EntityFrameworkCore;
@@ -23,6 +25,7 @@ public class StaffManagementHttpApiHostModule : AbpModule
                 container.UseFileSystem(fileSystem => fileSystem.BasePath = configuration["BlobStoring:BasePath"]!);
             });
         });
+        Configure<KestrelServerOptions>(options => options.Limits.MaxRequestBodySize = new FormOptions().MultipartBodyLengthLimit);
         context.Services.AddAuthentication(JwtBearerDefaults.AuthenticationScheme).AddJwtBearer();
     }
 
