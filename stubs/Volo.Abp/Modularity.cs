@@ -75,10 +75,11 @@ namespace Microsoft.AspNetCore.Builder
             services.AddSingleton<ISettingProvider, ConfigurationSettingProvider>();
             services.AddSingleton<IVirtualFileProvider, VirtualFileProvider>();
             services.AddTransient(typeof(IBlobContainer<>), typeof(FileSystemBlobContainer<>));
-            foreach (var type in modules.Select(m => m.GetType().Assembly).Distinct().SelectMany(a => a.GetTypes()))
+            var serviceTypes = modules.Select(m => m.GetType().Assembly).Distinct().SelectMany(a => a.GetTypes())
+                .Where(t => t is { IsClass: true, IsAbstract: false } && typeof(ApplicationService).IsAssignableFrom(t));
+            foreach (var type in serviceTypes)
             {
-                var serviceInterface = type.GetInterface("I" + type.Name);
-                if (type.IsClass && !type.IsAbstract && typeof(ApplicationService).IsAssignableFrom(type) && serviceInterface != null)
+                if (type.GetInterface("I" + type.Name) is { } serviceInterface)
                 {
                     services.AddTransient(serviceInterface, sp =>
                     {
