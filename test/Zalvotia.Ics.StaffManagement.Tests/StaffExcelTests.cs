@@ -1,4 +1,5 @@
 using System.IO.Compression;
+using System.Net;
 using System.Net.Http.Json;
 using System.Text.Json;
 using NPOI.SS.UserModel;
@@ -37,9 +38,9 @@ public class StaffExcelTests(StaffManagementFactory factory) : IClassFixture<Sta
     private async Task<List<JsonElement>> StaffAsync()
         => (await _client.GetAsync(Api + "staff-manage/staff-info/list").JsonAsync()).GetProperty("items").EnumerateArray().ToList();
 
-    private async Task<string> UploadZipAsync(string importKey, byte[] zip, int chunks)
+    private async Task<string> UploadZipAsync(string importKey, byte[] zip, int chunks, string? fid = null)
     {
-        var fid = Guid.NewGuid().ToString("N");
+        fid ??= Guid.NewGuid().ToString("N");
         var answer = "";
         var size = (zip.Length + chunks - 1) / chunks;
         for (var chunk = 0; chunk < chunks; chunk++)
@@ -128,11 +129,16 @@ public class StaffExcelTests(StaffManagementFactory factory) : IClassFixture<Sta
     }
 
     [Fact]
-    public async Task Zip_upload_without_file_or_excel_is_answered()
+    public async Task Zip_upload_without_sign_in_file_or_excel_is_answered()
     {
         var form = new MultipartFormDataContent { { new StringContent("x"), "fid" } };
+        Assert.Equal(HttpStatusCode.Unauthorized, (await factory.CreateClient().PostAsync(Api + "file-manage/upload-staffInfo-file", form)).StatusCode);
         Assert.Equal("请上传文件！", await (await _client.PostAsync(Api + "file-manage/upload-staffInfo-file", form)).Content.ReadAsStringAsync());
         Assert.Equal("无excel文件", await UploadZipAsync("No", Zip(null, "N1"), 1));
+
+        var fid = Guid.NewGuid().ToString("N");
+        Assert.Contains("新增1条", await UploadZipAsync("No", Zip(Excel(["N2", "重传", ""]), "N2"), 1, fid));
+        Assert.Equal("无excel文件", await UploadZipAsync("No", Zip(null, "N1"), 1, fid));
     }
 
     [Fact]

@@ -143,6 +143,7 @@ namespace Zalvotia.Ics.StaffManagement.BaseInfo
 
         [Route("upload-staffInfo-file")]
         [DisableAuditing]
+        [Authorize]
         [HttpPost]
         public virtual async Task<string> UploadStaffInfoFile()
         {
@@ -160,6 +161,8 @@ namespace Zalvotia.Ics.StaffManagement.BaseInfo
 
                 // 保存临时分片文件（建议使用独立存储目录）
                 var uploadPath = Directory.GetCurrentDirectory() + "\\temp\\StaffInfo\\zip\\" + fid + "\\";
+                // 分片编号不能跳出临时目录
+                if (!Path.GetFullPath(uploadPath).StartsWith(Path.GetFullPath(Directory.GetCurrentDirectory() + "\\temp\\StaffInfo\\zip\\"), StringComparison.OrdinalIgnoreCase)) throw new UserFriendlyException("分片编号无效！");
                 // 确保目录存在
                 if (!Directory.Exists(uploadPath)) Directory.CreateDirectory(uploadPath);
                 // 构造临时文件路径：当前文件夹/temp/StaffInfo/zip/{fid}/chunk_{chunk}.temp
@@ -173,7 +176,7 @@ namespace Zalvotia.Ics.StaffManagement.BaseInfo
                 if (chunk + 1 == chunks)
                 {
                     string zipFile = uploadPath + "upload.zip";
-                    using (FileStream fs = new FileStream(zipFile, FileMode.OpenOrCreate))
+                    using (FileStream fs = new FileStream(zipFile, FileMode.Create))
                     {
                         using (BinaryWriter AddWriter = new BinaryWriter(fs))
                         {
@@ -191,6 +194,8 @@ namespace Zalvotia.Ics.StaffManagement.BaseInfo
 
                     //解压文件
                     var extractPath = uploadPath + "upload\\";
+                    // 清除同一编号上次解压的文件
+                    if (Directory.Exists(extractPath)) Directory.Delete(extractPath, true);
                     ExtractZipFile(zipFile, extractPath);
                     //读取文件
                     if (Directory.Exists(extractPath))
