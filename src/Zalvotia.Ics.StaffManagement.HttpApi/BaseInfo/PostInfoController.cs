@@ -28,32 +28,32 @@ public class PostInfoController : StaffManagementController, IPostInfoAppService
     [Route("")]
     public virtual Task<PostInfoDto> CreateAsync(CreatePostInfoDto input)
     {
-        return ((ICreateAppService<PostInfoDto, CreatePostInfoDto>)_service).CreateAsync(input);
+        return _service.CreateAsync(input);
     }
 
     [HttpPut]
     [Route("{id}")]
     public virtual Task<PostInfoDto> UpdateAsync(Guid id, UpdatePostInfoDto input)
     {
-        return ((IUpdateAppService<PostInfoDto, Guid, UpdatePostInfoDto>)_service).UpdateAsync(id, input);
+        return _service.UpdateAsync(id, input);
     }
 
     [HttpDelete]
     [Route("{id}")]
     public virtual Task DeleteAsync(Guid id)
     {
-        return ((IDeleteAppService<Guid>)_service).DeleteAsync(id);
+        return _service.DeleteAsync(id);
     }
     [HttpGet]
     [Route("{id}")]
     public virtual Task<PostInfoDto> GetAsync(Guid id)
     {
-        return ((IReadOnlyAppService<PostInfoDto,PostInfoDto, Guid, PostInfoGetListInput>)_service).GetAsync(id);
+        return _service.GetAsync(id);
     }
     [HttpGet]
     [Route("")]
     public virtual Task<PagedResultDto<PostInfoDto>> GetListAsync(PostInfoGetListInput input)
     {
-        return ((IReadOnlyAppService<PostInfoDto,PostInfoDto, Guid, PostInfoGetListInput>)_service).GetListAsync(input);
+        return _service.GetListAsync(input);
     }
 }

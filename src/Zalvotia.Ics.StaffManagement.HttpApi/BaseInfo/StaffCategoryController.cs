@@ -28,32 +28,32 @@ public class StaffCategoryController : StaffManagementController, IStaffCategory
     [Route("")]
     public virtual Task<StaffCategoryDto> CreateAsync(CreateStaffCategoryDto input)
     {
-        return ((ICreateAppService<StaffCategoryDto, CreateStaffCategoryDto>)_service).CreateAsync(input);
+        return _service.CreateAsync(input);
     }
 
     [HttpPut]
     [Route("{id}")]
     public virtual Task<StaffCategoryDto> UpdateAsync(Guid id, UpdateStaffCategoryDto input)
     {
-        return ((IUpdateAppService<StaffCategoryDto, Guid, UpdateStaffCategoryDto>)_service).UpdateAsync(id, input);
+        return _service.UpdateAsync(id, input);
     }
 
     [HttpDelete]
     [Route("{id}")]
     public virtual Task DeleteAsync(Guid id)
     {
-        return ((IDeleteAppService<Guid>)_service).DeleteAsync(id);
+        return _service.DeleteAsync(id);
     }
     [HttpGet]
     [Route("{id}")]
     public virtual Task<StaffCategoryDto> GetAsync(Guid id)
     {
-        return ((IReadOnlyAppService<StaffCategoryDto,StaffCategoryDto, Guid, StaffCategoryGetListInput>)_service).GetAsync(id);
+        return _service.GetAsync(id);
     }
     [HttpGet]
     [Route("")]
     public virtual Task<PagedResultDto<StaffCategoryDto>> GetListAsync(StaffCategoryGetListInput input)
     {
-        return ((IReadOnlyAppService<StaffCategoryDto,StaffCategoryDto, Guid, StaffCategoryGetListInput>)_service).GetListAsync(input);
+        return _service.GetListAsync(input);
     }
 }

@@ -22,7 +22,7 @@ public class TeamInfoController : StaffManagementController, ITeamInfoAppService
     [Route("")]
     public virtual Task<PagedResultDto<TeamInfoDto>> GetListAsync(TeamInfoGetListInput input)
     {
-        return ((IReadOnlyAppService<TeamInfoDto,TeamInfoDto, Guid, TeamInfoGetListInput>)_service).GetListAsync(input);
+        return _service.GetListAsync(input);
     }
     [HttpGet]
     [Route("list")]
@@ -60,26 +60,26 @@ public class TeamInfoController : StaffManagementController, ITeamInfoAppService
     [Route("")]
     public virtual Task<TeamInfoDto> CreateAsync(CreateTeamInfoDto input)
     {
-        return ((ICreateAppService<TeamInfoDto, CreateTeamInfoDto>)_service).CreateAsync(input);
+        return _service.CreateAsync(input);
     }
 
     [HttpPut]
     [Route("{id}")]
     public virtual Task<TeamInfoDto> UpdateAsync(Guid id, UpdateTeamInfoDto input)
     {
-        return ((IUpdateAppService<TeamInfoDto, Guid, UpdateTeamInfoDto>)_service).UpdateAsync(id, input);
+        return _service.UpdateAsync(id, input);
     }
 
     [HttpDelete]
     [Route("{id}")]
     public virtual Task DeleteAsync(Guid id)
     {
-        return ((IDeleteAppService<Guid>)_service).DeleteAsync(id);
+        return _service.DeleteAsync(id);
     }
     [HttpGet]
     [Route("{id}")]
     public virtual Task<TeamInfoDto> GetAsync(Guid id)
     {
-        return ((IReadOnlyAppService<TeamInfoDto,TeamInfoDto, Guid, TeamInfoGetListInput>)_service).GetAsync(id);
+        return _service.GetAsync(id);
     }
 }

@@ -22,7 +22,7 @@ public class WorkAreaController : StaffManagementController, IWorkAreaAppService
     [Route("")]
     public virtual Task<PagedResultDto<WorkAreaDto>> GetListAsync(WorkAreaGetListInput input)
     {
-        return ((IReadOnlyAppService<WorkAreaDto,WorkAreaDto, Guid, WorkAreaGetListInput>)_service).GetListAsync(input);
+        return _service.GetListAsync(input);
     }
     [HttpGet]
     [Route("list")]
@@ -34,26 +34,26 @@ public class WorkAreaController : StaffManagementController, IWorkAreaAppService
     [Route("")]
     public virtual Task<WorkAreaDto> CreateAsync(CreateWorkAreaDto input)
     {
-        return ((ICreateAppService<WorkAreaDto, CreateWorkAreaDto>)_service).CreateAsync(input);
+        return _service.CreateAsync(input);
     }
 
     [HttpPut]
     [Route("{id}")]
     public virtual Task<WorkAreaDto> UpdateAsync(Guid id, UpdateWorkAreaDto input)
     {
-        return ((IUpdateAppService<WorkAreaDto, Guid, UpdateWorkAreaDto>)_service).UpdateAsync(id, input);
+        return _service.UpdateAsync(id, input);
     }
 
     [HttpDelete]
     [Route("{id}")]
     public virtual Task DeleteAsync(Guid id)
     {
-        return ((IDeleteAppService<Guid>)_service).DeleteAsync(id);
+        return _service.DeleteAsync(id);
     }
     [HttpGet]
     [Route("{id}")]
     public virtual Task<WorkAreaDto> GetAsync(Guid id)
     {
-        return ((IReadOnlyAppService<WorkAreaDto,WorkAreaDto, Guid, WorkAreaGetListInput>)_service).GetAsync(id);
+        return _service.GetAsync(id);
     }
 }
