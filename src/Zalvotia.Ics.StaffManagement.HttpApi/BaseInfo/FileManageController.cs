@@ -121,10 +121,10 @@ namespace Zalvotia.Ics.StaffManagement.BaseInfo
                             break;
 
                         case "身份证头像":
-                            var cardId = new CardNoImg();
-                            cardId.IsAbove = true;
-                            cardId.FileInfoModel = fileDto;
-                            folderImages.CardNoImgs.Add(cardId);
+                            var cardPortrait = new CardNoImg();
+                            cardPortrait.IsAbove = true;
+                            cardPortrait.FileInfoModel = fileDto;
+                            folderImages.CardNoImgs.Add(cardPortrait);
                             break;
 
                         case "身份证徽章":
@@ -183,9 +183,9 @@ namespace Zalvotia.Ics.StaffManagement.BaseInfo
                             //依次追加写入每一个文件
                             for (int i = 0; i < chunks; i++)
                             {
-                                using (var tempFine = new FileStream(uploadPath + "chunk_" + i + ".temp", FileMode.Open))
+                                using (var tempFile = new FileStream(uploadPath + "chunk_" + i + ".temp", FileMode.Open))
                                 {
-                                    var allBytes = await tempFine.GetAllBytesAsync();
+                                    var allBytes = await tempFile.GetAllBytesAsync();
                                     AddWriter.Write(allBytes);
                                 }
                             }
